@@ -152,6 +152,7 @@ public class GameManager : MonoBehaviour
 
 	public void BtnAct_Home ()
 	{
+		Time.timeScale = 1f;
 		GlobalVariables.sSceneToBeLoaded = "MenuNew";
 		SceneManager.LoadScene("LoadingScene");
 	}

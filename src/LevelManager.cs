@@ -45,10 +45,10 @@ public class LevelManager : MonoBehaviour {
 			Selected_Level = PlayerPrefs.GetInt (MyGamePrefs.LevelCount_Car);
 
 
-			// A stored level equal to or above the LevelObjs length wraps back to 1, so
+			// A stored level above the LevelObjs length wraps back to 1, so
 			// LevelObjs[Selected_Level - 1] stays in range. Example: with 5 level objects, a
-			// stored 5 becomes 1.
-			if (Selected_Level >= LevelObjs.Length) 
+			// stored 5 plays level 5 and a stored 6 becomes 1.
+			if (Selected_Level > LevelObjs.Length) 
 			{
 				Selected_Level = 1;
 				PlayerPrefs.SetInt (MyGamePrefs.LevelCount_Car, Selected_Level);
@@ -59,7 +59,7 @@ public class LevelManager : MonoBehaviour {
 
 			Selected_Level = PlayerPrefs.GetInt (MyGamePrefs.LevelCount_Train);
 
-			if (Selected_Level >= LevelObjs.Length) {
+			if (Selected_Level > LevelObjs.Length) {
 				Selected_Level = 1;
 				PlayerPrefs.SetInt (MyGamePrefs.LevelCount_Train, Selected_Level);
 			}

@@ -464,7 +464,7 @@ public class TrainSelectionHandler : MonoBehaviour
         if (totalCoins >= trainCost)
         {
             totalCoins -= trainCost;
-            OnUnlockTrain(currentTrainSelected);
+            OnUnlockTrain(currentTrainSelected + 1);
             PlayerPrefs.SetInt(GlobalVariables.sTotalCoinsAvaliable, totalCoins);
             UpdateCoins();
             CheckWhetherTrainUnlocked(currentTrainSelected);
@@ -777,9 +777,9 @@ public class TrainSelectionHandler : MonoBehaviour
         {
             PlayerPrefs.SetString(GlobalVariables.sTrainsUnlockedString, "1000000000");
         }
-        // TrainUnlockSystem is indexed directly by trainID, while the string position uses trainID
-        // - 1.
-        PlayerPrefs.SetInt(GlobalVariables.TrainUnlockSystem[trainID], 1);
+        // trainID is 1-based, so both the TrainUnlockSystem flag and the string position use
+        // trainID - 1.
+        PlayerPrefs.SetInt(GlobalVariables.TrainUnlockSystem[trainID - 1], 1);
         string sTrainString = PlayerPrefs.GetString(GlobalVariables.sTrainsUnlockedString);
         // An already unlocked train returns early, so the count is never raised twice for it.
         if(sTrainString.Substring(trainID-1,1)=="1")

@@ -1,0 +1,5 @@
+/// <summary>
+/// The train selection's rotating base.
+/// </summary>
+public class CenterBaseRotation : rotateComponent {
+}
