@@ -16,9 +16,11 @@ public class GamePlayTests
 		Assert.True(Game.Shown("Level3"));
 		Assert.True(Game.Shown("Train1"));
 		Assert.True(Game.Shown("TrainCamera"));
-		Game.Play("click Pause");
+		Game.Play("click Pause", "click Sound");
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(Game.Find("PauseMenu").GetComponent<Canvas>().enabled);
+		Assert.Equal(0, Game.Pref(GlobalVariables.sSoundsString));
+		Assert.Equal(0, AudioListener.volume);
 		Game.Play("click Resume");
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(Game.Shown("PauseMenu"));

@@ -79,7 +79,8 @@ namespace UnityEngine
 		{
 			this.name = name;
 			Engine.Objects.Add(this);
-			transform = AddComponent<Transform>();
+			transform = new Transform { gameObject = this };
+			components.Add(transform);
 		}
 
 		public GameObject gameObject { get { return this; } }
