@@ -104,20 +104,20 @@ public static class Scenes
 		rate.Btns2 = new[] { Button("Rate2_Close", null, rate.TweenRate2_Out, false) };
 
 		string[] languages = ((TextAsset)Resources.Load("MultiLanguage_train")).text.Split('\n')[0].Split('\t')[1..];
-		languagePanel languages_ = Add<languagePanel>("LanguagePanelHandler");
-		languages_.languageObj = Obj("LanguagePanel", null, false);
-		languages_.enablepages = new[] { page, upBar };
-		languages_.mainLanguage = Label("LanguageName", page).gameObject;
+		languagePanel panel = Add<languagePanel>("LanguagePanelHandler");
+		panel.languageObj = Obj("LanguagePanel", null, false);
+		panel.enablepages = new[] { page, upBar };
+		panel.mainLanguage = Label("LanguageName", page).gameObject;
 		foreach (string language in languages)
 		{
-			GameObject entry = Backdrop("Language_" + language, languages_.languageObj, true);
-			entry.AddComponent<Button>().onClick.AddListener(() => languages_.selectLang(entry));
+			GameObject entry = Backdrop("Language_" + language, panel.languageObj, true);
+			entry.AddComponent<Button>().onClick.AddListener(() => panel.selectLang(entry));
 			Label(language, entry).text = char.ToUpper(language[0]) + language.Substring(1);
 			Backdrop("Flag", entry, true);
 			Backdrop("Tick", entry);
-			languages_.languageList.Add(entry);
+			panel.languageList.Add(entry);
 		}
-		Button("Language_Close", languages_.languageObj, languages_.Closepage);
+		Button("Language_Close", panel.languageObj, panel.Closepage);
 
 		SelectLanguageHandler select = Add<SelectLanguageHandler>("SelectLanguage");
 		Dropdown dropdown = Add<Dropdown>("LanguageDropdown", page);
@@ -140,7 +140,7 @@ public static class Scenes
 		GameObject dailyButton = Button("Daily", page, daily.Tween_In, false);
 		GameObject packsButton = Button("Packs", page, packs.Tween_In, false);
 		GameObject freePacksButton = Button("FreePacks", page, freePacks.Tween_In, false);
-		tweenMenu.Btns = new[] { play, sound, Button("Bonus", page, bonus.Tween_In, false), dailyButton, Button("Store", page, store.Tween_In, false), packsButton, freePacksButton, Button("Settings", page, settings.Tween_In, false), menu.Btn_Rate, Button("Rate2", page, rate.TweenRate2_In, false), Button("Language", page, languages_.langSelectionScreen, false), Button("Exit", page, exit.showNewExitU5, false) };
+		tweenMenu.Btns = new[] { play, sound, Button("Bonus", page, bonus.Tween_In, false), dailyButton, Button("Store", page, store.Tween_In, false), packsButton, freePacksButton, Button("Settings", page, settings.Tween_In, false), menu.Btn_Rate, Button("Rate2", page, rate.TweenRate2_In, false), Button("Language", page, panel.langSelectionScreen, false), Button("Exit", page, exit.showNewExitU5, false) };
 		setup.DisableThings = new List<GameObject> { dailyButton, packsButton, freePacksButton };
 		foreach (GameObject thing in setup.DisableThings)
 		{
@@ -321,7 +321,8 @@ public static class Scenes
 		}
 		game.Canvas_RCC = Obj("RCCCanvas", null, false);
 		Add<Camera>("RCCCamera");
-		Add<TPSRayCast>("Player").Char = GameObject.Find("Player");
+		TPSRayCast player = Add<TPSRayCast>("Player");
+		player.Char = player.gameObject;
 		for (int i = 1; i <= 10; i++)
 		{
 			Add<Collider>("Car" + i).tag = "Car_" + i;

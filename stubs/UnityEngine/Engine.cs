@@ -15,8 +15,9 @@ namespace UnityEngine
 		public static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
 		public static readonly List<GameObject> Objects = new List<GameObject>();
 
-		internal static string activeScene = "", pendingScene;
-		internal static double now;
+		internal static string activeScene = "";
+		static string pendingScene;
+		static double now;
 		static int frame;
 		static bool building;
 

@@ -49,8 +49,7 @@ namespace UnityEngine
 
 		public static void DontDestroyOnLoad(Object o)
 		{
-			GameObject go = o is Component ? ((Component)o).gameObject : (GameObject)o;
-			go.keep = true;
+			((GameObject)o).keep = true;
 		}
 
 		/// <summary>

@@ -45,7 +45,6 @@ namespace UnityEngine.UI
 	public class Text : Behaviour
 	{
 		public string text = "";
-		public Font font;
 	}
 
 	public class Image : Behaviour
