@@ -374,10 +374,10 @@ public class TrainSelectionHandler : MonoBehaviour
     public void ShareUnlockSuccess()
     {
         // TrainUnlockSystem is indexed 0-based, so index 1 is the second train, the one unlocked
-        // by sharing.
+        // by sharing. SetVisibilityOfBuyButton takes the 1-based id of the train on screen.
         PlayerPrefs.SetInt(GlobalVariables.TrainUnlockSystem[1], 1);
         CheckWhetherTrainUnlocked(1);
-        SetVisibilityOfBuyButton(1);
+        SetVisibilityOfBuyButton(GlobalVariables.i_CurrentTrainSelected + 1);
         CheckAllTrainsUnlocked();
     }
 

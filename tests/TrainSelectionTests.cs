@@ -95,6 +95,7 @@ public class TrainSelectionTests
 		Game.Play("wait 0.2");
 		Assert.Equal(1, Game.Pref(GlobalVariables.TrainUnlockSystem[1]));
 		Assert.Contains("Play", Game.Buttons);
+		Assert.Equal("Speedy Blaze", Game.Label("TrainName"));
 
 		Game.Play("click Next", "wait 1", "click WatchVideo", "click WatchVideo");
 		Assert.Equal("Watch 1 Videos to Unlock", Game.Label("VideoText"));
