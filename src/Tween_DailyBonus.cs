@@ -32,7 +32,7 @@ public class Tween_DailyBonus : MonoBehaviour {
 	public void Tween_Out()
 	{
 		for (int i = 0; i < Btns.Length; i++) {
-			iTween.ScaleTo (Btns [i].gameObject, iTween.Hash ("x", 0, "y", 0, "time", .1f, "delay", (i + 1) / 10, "easeType", iTween.EaseType.linear, "islocal", true));
+			iTween.ScaleTo (Btns [i].gameObject, iTween.Hash ("x", 0, "y", 0, "time", .1f, "delay", (i + 1) / 10f, "easeType", iTween.EaseType.linear, "islocal", true));
 		}
 		
 		// Backdrop hides after 0.2 s so the buttons can shrink first.

@@ -54,9 +54,7 @@ public class Tween_Rate : MonoBehaviour {
 
 		for (int i=0; i<Btns2.Length; i++) 
 		{
-			// The divisor is the first panel's button count, so the stagger depends on Btns, not
-			// Btns2.
-			iTween.ScaleTo(Btns2[i].gameObject,iTween.Hash("x",1,"y",1,"time",0.25f,"delay",(i+0.1f)/Btns.Length,"easeType",iTween.EaseType.easeOutBounce,"islocal",true));
+			iTween.ScaleTo(Btns2[i].gameObject,iTween.Hash("x",1,"y",1,"time",0.25f,"delay",(i+0.1f)/Btns2.Length,"easeType",iTween.EaseType.easeOutBounce,"islocal",true));
 		}
 	}
 

@@ -122,6 +122,12 @@ public class languageSetup : MonoBehaviour
         {
             languagesList.Add(lang[k].ToLower());
         }
+        // A language with no column falls back to English, which is saved in its place.
+        if (!languagesList.Contains(tempSetLang.ToLower()))
+        {
+            tempSetLang = "english";
+            PlayerPrefs.SetString("selectedLanguage", tempSetLang);
+        }
         setLanguage(tempSetLang);
         // Runs after setLanguage, so the shared index field ends on the English column.
         setEnglishLanguage("english");

@@ -8,15 +8,14 @@ public class rotateComponent : MonoBehaviour {
 	public float speed;
 	// Use this for initialization
 	void Start () {
-		// Scaled once by the first frame's deltaTime, so every frame then rotates by this fixed
-		// step.
-		xx = xx * speed * Time.deltaTime;
-		yy = yy * speed * Time.deltaTime;
-		zz = zz * speed * Time.deltaTime;
+		// Scaled once by speed into degrees per second; Update scales by each frame's deltaTime.
+		xx = xx * speed;
+		yy = yy * speed;
+		zz = zz * speed;
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		transform.Rotate (xx, yy, zz);
+		transform.Rotate (xx * Time.deltaTime, yy * Time.deltaTime, zz * Time.deltaTime);
 	}
 }

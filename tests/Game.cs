@@ -24,6 +24,7 @@ static class Game
 		MyGamePrefs.SelectedMode = 0;
 		LevelCompletePage.TempLCCount = 0;
 		languageSetup.CurrentlangIndex = 0;
+		languageSetup.AllAttributes = null;
 		MyAdsManager.DiscountDue = false;
 		AdsManager.Instance.IsRated = false;
 		CultureInfo.CurrentUICulture = CultureInfo.InvariantCulture;

@@ -142,6 +142,10 @@ public class GamePlayTests
 		Game.Play("hit Player Car1", "click Drive", "wait 0.1");
 		Assert.True(Game.Shown("Level2"));
 		Assert.False(Game.Shown("Help"));
+
+		Game.Start(() => PlayerPrefs.SetInt(MyGamePrefs.LevelCount_Car, 5));
+		Game.Play("wait 3", "click Play", "wait 1", "click Mode_Car", "wait 1", "hit Player Car1", "click Drive", "wait 0.1");
+		Assert.True(Game.Shown("Level5"));
 	}
 
 	[Fact]
@@ -184,6 +188,9 @@ public class GamePlayTests
 		Game.Play("wait 1");
 		Assert.Equal(windmillAngle + 10, windmill.localEulerAngles.x, 1);
 		Assert.Equal(fanAngle + 30, fan.localEulerAngles.y, 1);
+		Game.Play("click Pause", "wait 1");
+		Assert.Equal(fanAngle + 30, fan.localEulerAngles.y, 1);
+		Game.Play("click Resume");
 		Game.Find("Fan").GetComponent<rotateComponent>().enabled = false;
 		Game.Play("wait 1");
 		Assert.Equal(fanAngle + 30, fan.localEulerAngles.y, 1);

@@ -149,6 +149,9 @@ public class MenuTests
 			PlayerPrefs.SetString("selectedLanguage", "FRENCH");
 		});
 		Assert.Equal("Jouer", Game.Label("PlayText"));
+		Game.Start(() => CultureInfo.CurrentUICulture = new CultureInfo("tr-TR"));
+		Assert.Equal("Play", Game.Label("PlayText"));
+		Assert.Equal("english", PlayerPrefs.GetString("selectedLanguage"));
 	}
 
 	[Fact]
