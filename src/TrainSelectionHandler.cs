@@ -52,12 +52,12 @@ public class TrainSelectionHandler : MonoBehaviour
     public Text FreeCashText;
     public Text FreeCashText2;
     //--------------------------------------------------
-    string[] claimmm = new string[] { "Claim", "Réclamation", "Reclamar", "Reclamar", "Richiesta", "Vordering", "Получить", "Anspruch", "요청", "要請", "索取", RevesreTxt("إفادة") };
-    string[] gameNtinstalled = new string[] { "Game not installed,Please try again", "Jeu non installés, Veuillez essayer à nouveau", "Juego no instalado, por favor inténtalo de nuevo", "O jogo não está instalado, por favor tente de novo", "Gioco non installato, Riprova", "Spel niet geïnstalleerd,probeer het opnieuw", "Игра не установлена, пожалуйста, попробуйте еще раз", "Spiel nicht installiert,Bitte versuchen Sie es erneut", "게임 설치되지 않았습니다. 다시 해보세요", "ゲームがインストールされていない、もう一度試してください", "游戏未被安装 请再试一次", RevesreTxt("لم يتم إعداد اللعبة، من فضلك حاول مرة أخرى") };
-    string[] dnlnget = new string[] { "Download & get *** coins free", "Télécharger et obtient *** pièces gratuites", "Descarga y consigue *** monedas gratis", "Baixar o jogo & obter ***  moedas grátis", "Scarica e ottieni *** monete gratis", "Download & get *** munten", "Скачать игру и получить *** монет бесплатно", "Herunterladen von & um *** Münzen frei", "다운로드&무료로 *** 코인 얻기", "ダウンロード＆無料 *** コインの取得", "下载和获取 *** 免费金币", RevesreTxt("حمل و واحصل على *** عملة مجاناً") };
-    string[] dnlgame = new string[] { "Download Game", "Télécharger le jeu", "Descargar juego", "Baixar o jogo", "Scarica Gioco", "Download spel", "Скачать игру", "Download Spiel", "게임 다운로드", "ゲームのダウンロード", "下载游戏", RevesreTxt("تحميل اللعبة") };
-    string[] yess = new string[] { "Yes", "Oui", "Sí", "Sim", "Si", "Ja", "Да", "Ja", "예", "はい", "是", RevesreTxt("نعم") };
-    string[] noo = new string[] { "No", "Non", "No", "Não", "No", "Nr.", "Нет", "Nr.", "아니", "いいえ", "否", RevesreTxt("لا") };
+    string[] claim = new string[] { "Claim", "Réclamation", "Reclamar", "Reclamar", "Richiesta", "Vordering", "Получить", "Anspruch", "요청", "要請", "索取", RevesreTxt("إفادة") };
+    string[] gameNotInstalled = new string[] { "Game not installed,Please try again", "Jeu non installés, Veuillez essayer à nouveau", "Juego no instalado, por favor inténtalo de nuevo", "O jogo não está instalado, por favor tente de novo", "Gioco non installato, Riprova", "Spel niet geïnstalleerd,probeer het opnieuw", "Игра не установлена, пожалуйста, попробуйте еще раз", "Spiel nicht installiert,Bitte versuchen Sie es erneut", "게임 설치되지 않았습니다. 다시 해보세요", "ゲームがインストールされていない、もう一度試してください", "游戏未被安装 请再试一次", RevesreTxt("لم يتم إعداد اللعبة، من فضلك حاول مرة أخرى") };
+    string[] downloadAndGet = new string[] { "Download & get *** coins free", "Télécharger et obtient *** pièces gratuites", "Descarga y consigue *** monedas gratis", "Baixar o jogo & obter ***  moedas grátis", "Scarica e ottieni *** monete gratis", "Download & get *** munten", "Скачать игру и получить *** монет бесплатно", "Herunterladen von & um *** Münzen frei", "다운로드&무료로 *** 코인 얻기", "ダウンロード＆無料 *** コインの取得", "下载和获取 *** 免费金币", RevesreTxt("حمل و واحصل على *** عملة مجاناً") };
+    string[] downloadGame = new string[] { "Download Game", "Télécharger le jeu", "Descargar juego", "Baixar o jogo", "Scarica Gioco", "Download spel", "Скачать игру", "Download Spiel", "게임 다운로드", "ゲームのダウンロード", "下载游戏", RevesreTxt("تحميل اللعبة") };
+    string[] yes = new string[] { "Yes", "Oui", "Sí", "Sim", "Si", "Ja", "Да", "Ja", "예", "はい", "是", RevesreTxt("نعم") };
+    string[] no = new string[] { "No", "Non", "No", "Não", "No", "Nr.", "Нет", "Nr.", "아니", "いいえ", "否", RevesreTxt("لا") };
     string[] freecash = new string[] { "Free Cash", "Argent gratuit", "Dinero gratis", "Dinheiro Grátis", "Soldi Gratis", "Gratis Cash", "Бесплатные деньги", "Frei Bargeld", "무료 캐시", "フリー・キャッシュ", "免费现金", RevesreTxt("عملات مجانية") };
 
     // -- Awake method is like start , but it is the first method to run
@@ -156,16 +156,15 @@ public class TrainSelectionHandler : MonoBehaviour
      /// ArabicFixer reshapes the letters into their connected presentation forms. Without this,
      /// Arabic text shows as isolated glyphs in Unity UI.
      /// </summary>
-     public static string RevesreTxt( string aa )
+     public static string RevesreTxt( string text )
     {
-        string reshapedText = ArabicSupport.ArabicFixer.Fix(aa);
-        return reshapedText;
+        return ArabicSupport.ArabicFixer.Fix(text);
     }
     public void SetFreeCashProperties()
     {
         if (PlayerPrefs.HasKey("IsGameInstalling"))
         {
-            FreeCashText.text = claimmm[languageSetup.CurrentlangIndex];
+            FreeCashText.text = claim[languageSetup.CurrentlangIndex];
         }
         // Free cash is hidden for 24 hours after it was last added. For example, if it was added
         // at 10:00, the button returns at 10:00 the next day. DateTime.Parse throws if the stored
