@@ -72,9 +72,8 @@ public class LevelCompletePage : MonoBehaviour
         acchivementUmlocking();
         #endregion Achivement and Level unlocking
         SetLevelSeqence();
-        int tempLbScoree = PlayerPrefs.GetInt(GlobalVariables.TotalScoreLeaderboards);
         // Every completion adds a flat 1000 to the leaderboard total, whatever the damage or cash.
-        PlayerPrefs.SetInt(GlobalVariables.TotalScoreLeaderboards, tempLbScoree + 1000);
+        PlayerPrefs.SetInt(GlobalVariables.TotalScoreLeaderboards, PlayerPrefs.GetInt(GlobalVariables.TotalScoreLeaderboards) + 1000);
         // Counts up to a random 80..99 (the int upper bound is exclusive) over 1s after a 3s
         // delay.
         iTween.ValueTo(gameObject,
@@ -129,19 +128,19 @@ public class LevelCompletePage : MonoBehaviour
     }
 
     #region iTween Updaters
-    void updateDamagePercent(int newValue1)
+    void updateDamagePercent(int newValue)
     {
-        Damage.text = string.Empty + newValue1 + " %";
+        Damage.text = string.Empty + newValue + " %";
     }
 
-    void updateBonusText(int newValue2)
+    void updateBonusText(int newValue)
     {
-        DamageCash.text = string.Empty + newValue2;
+        DamageCash.text = string.Empty + newValue;
     }
 
-    void updateTotalCash(int newValue3)
+    void updateTotalCash(int newValue)
     {
-        TotalCash.text = string.Empty + newValue3;
+        TotalCash.text = string.Empty + newValue;
     }
     #endregion iTween Updaters
     /// <summary>
