@@ -186,8 +186,8 @@ public class languageSetup : MonoBehaviour
         // IndexOutOfRange, and a repeated key throws from Add.
         for (int i = 1; i < AllDataInRows.Length; i++)
         {
-            string[] AdvanceData = SplitText(AllDataInRows[i], '\t');
-            AllAttributesEnglish.Add(AdvanceData[0], AdvanceData[index]);
+            string[] rowCells = SplitText(AllDataInRows[i], '\t');
+            AllAttributesEnglish.Add(rowCells[0], rowCells[index]);
         }
     }
     [HideInInspector] public int index;
@@ -220,8 +220,8 @@ public class languageSetup : MonoBehaviour
             AllAttributes = new Dictionary<string, string>();
         for (int i = 1; i < AllDataInRows.Length; i++)
         {
-            string[] AdvanceData = SplitText(AllDataInRows[i], '\t');
-            AllAttributes.Add(AdvanceData[0], AdvanceData[index]);
+            string[] rowCells = SplitText(AllDataInRows[i], '\t');
+            AllAttributes.Add(rowCells[0], rowCells[index]);
         }
         // Subscribers are notified only once the new table is complete.
         if(languageSetupEvent != null)
